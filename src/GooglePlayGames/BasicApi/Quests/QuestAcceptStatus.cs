@@ -1,0 +1,16 @@
+namespace GooglePlayGames.BasicApi.Quests
+{
+    /// <summary>
+    /// Outcome of accepting a quest. Only 0 means success.
+    /// </summary>
+    public enum QuestAcceptStatus
+    {
+        Success = 0,
+        BadInput = 1,
+        InternalError = 2,
+        NotAuthorized = 3,
+        Timeout = 4,
+        QuestNoLongerAvailable = 5,
+        QuestNotStarted = 6,
+    }
+}
