@@ -24,11 +24,10 @@ public static class Scene {
 	static string[] CrystalNames = { "Crista_g", "Crista_p", "Crista_b", "Crista_y", "Cristal_double" };
 
 	/// <summary>
-	/// Starts afresh and builds the scene; prefs are kept in prefsFile when it is named. The
-	/// scripts start on the first frame.
+	/// Builds the scene; prefs are kept in prefsFile when it is named. The scripts start on the
+	/// first frame.
 	/// </summary>
 	public static void Build (string prefsFile) {
-		Host.Reset ();
 		if (prefsFile != null) {
 			Host.LoadPrefs (prefsFile);
 		}

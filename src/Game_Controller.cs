@@ -98,10 +98,10 @@ public class Game_Controller : MonoBehaviour {
 		{
 			// Only the saved best score is reported, and the leaderboard UI opens only after the
 			// report succeeds.
-			Social.ReportScore (PlayerPrefs.GetInt ("Best"), "LEADERBOARD_ID", (bool success) => {
+			Social.ReportScore (PlayerPrefs.GetInt ("Best"), Gpgs220868256078.leaderboard_best_players, (bool success) => {
 				if (success) 
 				{
-					((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("LEADERBOARD_ID");
+					((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(Gpgs220868256078.leaderboard_best_players);
 				}
 			});
 		}

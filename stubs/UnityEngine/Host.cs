@@ -26,15 +26,19 @@ namespace UnityEngine {
 		static int frames;
 
 		/// <summary>
-		/// Starts afresh, as a new process would: every static of the game and its stand-ins gets
-		/// its first value again and the scene is empty.
+		/// Starts afresh, as a new process would: an empty scene and the engine's first state.
 		/// </summary>
 		public static void Reset () {
-			foreach (Type t in typeof (Host).Assembly.GetTypes ()) {
-				if (t.TypeInitializer != null && !t.ContainsGenericParameters) {
-					t.TypeInitializer.Invoke (null, null);
-				}
-			}
+			objects.Clear ();
+			destroys.Clear ();
+			routines.Clear ();
+			now = 0;
+			Time.timeScale = 1;
+			Input.held = false;
+			Input.keys.Clear ();
+			Application.quit = false;
+			PlayerPrefs.values.Clear ();
+			PlayerPrefs.file = null;
 		}
 
 		public static void MarkPrefab (GameObject go) {
