@@ -1,7 +1,6 @@
 // The host's part that the engine's scene would do: builds the game's objects with the names,
 // tags, prefabs and wired fields that the scripts look up, and carries out the typed commands.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -212,13 +211,16 @@ public static class Scene {
 		return State ();
 	}
 
+	public static int Crystals {
+		get { return Rows.Cast<Transform> ().Sum (r => r.Cast<Transform> ().Count ()); }
+	}
+
 	public static string State () {
-		List<Transform> rows = Rows.Cast<Transform> ().ToList ();
 		Text[] t = Game_Controller.TextS;
 		return string.Format (CultureInfo.InvariantCulture,
 			"score {0} | best {1} | last {2} | round {3} | balls {4} | rows {5} | crystals {6} | bonus pool {7} | X2 {8} | paddle x {9:0.##} scale {10:0.##} | crystal speed {11:0.##} | music pitch {12:0.##} | time scale {13} | banner {14}",
 			t [0].text, t [5].text, t [6].text, Controler_cristal.Status_Finish ? "off" : "on", Control_arcanoid.Balls_Mass.Count,
-			rows.Count, rows.Sum (r => r.Cast<Transform> ().Count ()), Ball.Bonus_GO_S.Count, Control_arcanoid.X2 ? "on" : "off",
+			Rows.Cast<Transform> ().Count (), Crystals, Ball.Bonus_GO_S.Count, Control_arcanoid.X2 ? "on" : "off",
 			Paddle.transform.position.x, Paddle.transform.localScale.x, Controler_cristal.speedS, Music.pitch, Time.timeScale,
 			Banner.bannerShown ? "shown" : "hidden");
 	}

@@ -4,10 +4,6 @@ using Xunit;
 
 public class CrystalTests : SceneTest {
 
-	static int Crystals {
-		get { return Scene.Rows.Cast<Transform> ().Sum (r => r.Cast<Transform> ().Count ()); }
-	}
-
 	[Fact]
 	public void BallHitsScoreEachColour () {
 		Round ();
@@ -32,7 +28,7 @@ public class CrystalTests : SceneTest {
 		Assert.True (yellow);
 		Assert.True (yellow.GetComponent<BoxCollider2D> ().enabled);
 		Assert.Equal (1, Played ("yellow"));
-		Assert.Equal (21, Crystals);
+		Assert.Equal (21, Scene.Crystals);
 		Do ("wait 4");
 		Assert.False (GameObject.Find ("Effect1(Clone)"));
 	}

@@ -106,7 +106,7 @@ public class RoundTests : SceneTest {
 		Assert.Equal ("logo_anim", Scene.Logo.GetComponent<Animator> ().state);
 		Assert.Equal ("Ui_top_end", GameObject.Find ("Ui_top").GetComponent<Animator> ().state);
 		Assert.Equal (24 + booms, Played ("boom"));
-		Assert.Equal (0, Scene.Rows.Cast<Transform> ().Sum (r => r.Cast<Transform> ().Count ()));
+		Assert.Equal (0, Scene.Crystals);
 		Assert.Equal (1, Scene.Music.pitch);
 		Assert.True (Scene.Banner.bannerShown);
 		Assert.Equal (0, Scene.Interstitial.shown);

@@ -92,9 +92,7 @@ namespace UnityEngine {
 			Time.deltaTime = step * Time.timeScale;
 			now += Time.deltaTime;
 			frames++;
-			foreach (GameObject go in Live ()) {
-				Wake (go);
-			}
+			Wake (Live ());
 			foreach (MonoBehaviour b in Behaviours ()) {
 				if (b.enabled && !b.started && b.gameObject.activeInHierarchy) {
 					b.started = true;
@@ -102,7 +100,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (MonoBehaviour b in Behaviours ()) {
-				if (b.enabled && b.started && b && b.gameObject.activeInHierarchy) {
+				if (b.enabled && b.started && b.gameObject.activeInHierarchy) {
 					Send (b, "Update");
 				}
 			}
@@ -133,14 +131,14 @@ namespace UnityEngine {
 		}
 
 		internal static void Wake (GameObject root) {
-			foreach (GameObject go in Hierarchy (root).ToList ()) {
-				if (!go.isPrefab && go.activeInHierarchy) {
-					foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToList ()) {
-						if (!b.awoken) {
-							b.awoken = true;
-							Send (b, "Awake");
-						}
-					}
+			Wake (Hierarchy (root));
+		}
+
+		static void Wake (IEnumerable<GameObject> gos) {
+			foreach (MonoBehaviour b in gos.Where (go => !go.isPrefab && go.activeInHierarchy).SelectMany (go => go.components.OfType<MonoBehaviour> ()).ToList ()) {
+				if (!b.awoken) {
+					b.awoken = true;
+					Send (b, "Awake");
 				}
 			}
 		}
@@ -173,9 +171,9 @@ namespace UnityEngine {
 
 		static void EndOfFrame () {
 			List<(Object obj, double at)> due = destroys.FindAll (d => d.at <= now + 1e-6);
-			destroys.RemoveAll (d => d.at <= now + 1e-6);
+			destroys.RemoveAll (due.Contains);
 			foreach ((Object obj, double at) d in due) {
-				GameObject go = d.obj as GameObject ?? ((Component)d.obj).gameObject;
+				GameObject go = (GameObject)d.obj;
 				foreach (GameObject g in Hierarchy (go).ToList ()) {
 					g.destroyed = true;
 					objects.Remove (g);
@@ -193,7 +191,7 @@ namespace UnityEngine {
 		/// become new collections, and references inside the copied hierarchy point at the copies.
 		/// </summary>
 		internal static Object Copy (Object original, Vector3? position) {
-			GameObject root = original as GameObject ?? ((Component)original).gameObject;
+			GameObject root = (GameObject)original;
 			Dictionary<object, object> map = new Dictionary<object, object> (ReferenceEqualityComparer.Instance);
 			foreach (GameObject go in Hierarchy (root)) {
 				map [go] = go.Clone ();
@@ -216,7 +214,7 @@ namespace UnityEngine {
 				go.components.OfType<MonoBehaviour> ().ToList ().ForEach (b => b.awoken = b.started = false);
 			}
 			Wake (top);
-			return (Object)map [original];
+			return top;
 		}
 
 		static object Mapped (object value, Dictionary<object, object> map) {

@@ -1,5 +1,6 @@
 // Stand-in for the engine's social API: Social forwards to the active platform, which the games
-// service stand-in (GooglePlayGames.PlayGamesPlatform) becomes when activated.
+// service stand-in (GooglePlayGames.PlayGamesPlatform) becomes when activated. Also the empty
+// namespace UnityEngine.SocialPlatforms.GameCenter, which the scripts name.
 using System;
 
 namespace UnityEngine {

@@ -1,5 +1,6 @@
 // Stand-in for the engine's UI types: Text, Button (with its click event), Image and Sprite.
-// Nothing is drawn; the host reads the texts and clicks the buttons.
+// Nothing is drawn; the host reads the texts and clicks the buttons. Also the empty namespace
+// UnityEngine.SceneManagement, which the scripts name.
 using System;
 using System.Collections.Generic;
 
