@@ -73,7 +73,7 @@ namespace UnityEngine {
 		}
 
 		internal static IEnumerable<GameObject> Live () {
-			return objects.Where (go => !go.destroyed && !go.isPrefab && go.activeInHierarchy).ToList ();
+			return objects.Where (go => !go.isPrefab && go.activeInHierarchy).ToList ();
 		}
 
 		static IEnumerable<GameObject> Hierarchy (GameObject root) {
