@@ -19,10 +19,6 @@ namespace UnityEngine {
 			return (Object)MemberwiseClone ();
 		}
 
-		public static Object Instantiate (Object original) {
-			return Host.Copy (original, null);
-		}
-
 		public static T Instantiate<T> (T original) where T : Object {
 			return (T)Host.Copy (original, null);
 		}
