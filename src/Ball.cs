@@ -69,6 +69,7 @@ public class Ball : MonoBehaviour {
 	
 	GameObject[]Ball_S;	
 	Ball_S = GameObject.FindGameObjectsWithTag("Ball");
+	Control_arcanoid.Balls_Mass.Clear();
 			foreach(GameObject ball in Ball_S){
 						Control_arcanoid.Balls_Mass.Add(ball);	
 													}
@@ -82,7 +83,7 @@ public class Ball : MonoBehaviour {
 	
 	Destroy(gameObject,2);
 	
-	Control_arcanoid.Balls_Mass.Clear();
+	Control_arcanoid.Balls_Mass.Remove(gameObject);
 	
 	StartCoroutine (wait_check());
 	
@@ -154,11 +155,11 @@ public class Ball : MonoBehaviour {
 		SoundEffectsController.Play("boom");
 		Destroy(coll.gameObject);	
 			// The upper bound is exclusive, so while the pool is not empty any index in it can be
-			// drawn. The drawn prefab leaves the pool unless the index is 8. It returns only when
-			// Control_arcanoid's wait coroutine re-adds it.
+			// drawn. The drawn prefab leaves the pool unless it is the ball bonus. It returns only
+			// when Control_arcanoid's wait coroutine re-adds it.
 			random = UnityEngine.Random.Range(0, Bonus_GO_S.Count);
 			Instantiate(Bonus_GO_S[random],coll.transform.position, Quaternion.identity);
-			if(random != 8){
+			if(Bonus_GO_S[random].tag != "Bonus_Ball"){
 			Bonus_GO_S.RemoveAt(random);
 			}
 			}else if(coll.gameObject.name == "Cristal_double"){

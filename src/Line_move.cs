@@ -37,7 +37,7 @@ public class Line_move : MonoBehaviour {
 			}
 			// Once the last line falls below y 2.8 the next line spawns; clearing last_line makes
 			// each line trigger only once.
-			if (gameObject.transform.position.y < distance)
+			else if (gameObject.transform.position.y < distance)
 			{
 				Controler_cristal.Instant_next_line ();
 				last_line = false;

@@ -139,8 +139,8 @@ public class Yellow_cristal : MonoBehaviour {
                 Instantiate(Ball.Bonus_GO_S[Ball.random], coll.transform.position, Quaternion.identity);
 
 
-                // Every index other than 8 is removed after it drops once.
-                if (Ball.random!=8) 
+                // Every bonus other than the ball bonus is removed after it drops once.
+                if (Ball.Bonus_GO_S[Ball.random].tag != "Bonus_Ball") 
                 {
                     Ball.Bonus_GO_S.RemoveAt(Ball.random); // delite prefab
                 }

@@ -34,6 +34,16 @@ public class CrystalTests : SceneTest {
 	}
 
 	[Fact]
+	public void BallBonusStaysInThePoolWhateverItsIndex () {
+		Round ();
+		Ball.Bonus_GO_S.RemoveRange (0, 8);
+		Do ("touch Ball(Clone) Crista_b", "touch Ball(Clone) Crista_y", "touch Crista_y Crista_b");
+		Assert.Contains (Scene.Bonuses [8], Ball.Bonus_GO_S);
+		Do ("touch Ball(Clone) Crista_b");
+		Assert.Equal (3, Scene.Bonuses.Sum (b => GameObject.FindGameObjectsWithTag (b.tag).Length));
+	}
+
+	[Fact]
 	public void ArmedYellowScoresTheCrystalItTouchesAndIgnoresTheBall () {
 		Round ();
 		GameObject yellow = GameObject.Find ("Crista_y");

@@ -84,16 +84,17 @@ public class RoundTests : SceneTest {
 	public void LosingTheLastBallEndsTheRound () {
 		Round ();
 		Catch (8);
+		Catch (8);
 		Do ("wait 0.04", "touch Ball(Clone) Crista_g");
-		GameObject lost = GameObject.Find ("Ball(Clone)");
-		Do ("touch Ball(Clone) Down");
-		Assert.Empty (Control_arcanoid.Balls_Mass);
-		Do ("wait 0.12");
-		GameObject kept = Assert.Single (Control_arcanoid.Balls_Mass);
-		Assert.NotSame (lost, kept);
+		GameObject[] lost = Control_arcanoid.Balls_Mass.GetRange (0, 2).ToArray ();
+		Host.Touch (lost [0], GameObject.Find ("Down"));
+		Host.Touch (lost [1], GameObject.Find ("Down"));
 		Assert.False (Controler_cristal.Status_Finish);
+		GameObject kept = Assert.Single (Control_arcanoid.Balls_Mass);
+		Do ("wait 0.12");
+		Assert.Same (kept, Assert.Single (Control_arcanoid.Balls_Mass));
 		Do ("wait 2");
-		Assert.False (lost);
+		Assert.False (lost [0]);
 		int booms = Played ("boom");
 		Do ("touch Ball(Clone) Down");
 		Assert.True (Controler_cristal.Status_Finish);
