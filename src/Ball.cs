@@ -103,14 +103,14 @@ public class Ball : MonoBehaviour {
 	void OnCollisionEnter2D (Collision2D coll){
 		if(coll.gameObject.name == "Crista_g"){
 		if(!Control_arcanoid.X2){
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[0],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[0],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		// The score is kept only as this text, so it must always parse as an integer. X2 doubles
 		// each award, 5 to 10 and 10 to 20.
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+5).ToString();}
 		else{
 		
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[1],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[1],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+10).ToString();
 		
@@ -121,11 +121,11 @@ public class Ball : MonoBehaviour {
 		}else if(coll.gameObject.name == "Crista_p"){
 		
 		if(!Control_arcanoid.X2){
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[2],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[2],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+10).ToString();
 		}else{
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[3],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[3],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+20).ToString();
 		
@@ -136,17 +136,17 @@ public class Ball : MonoBehaviour {
 			}else if(coll.gameObject.name == "Crista_y"){
 			// Yellow crystals are not destroyed and give no points here.
 			coll.gameObject.GetComponent<BoxCollider2D>().enabled = true;
-			GameObject Boom = (GameObject)Instantiate (Effect_explosion[9],coll.transform.position,Quaternion.identity);
+			GameObject Boom = Instantiate (Effect_explosion[9],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 			SoundEffectsController.Play("yellow");
 			}else if(coll.gameObject.name == "Crista_b"){
 			if(!Control_arcanoid.X2){
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[4],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[4],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+5).ToString();}
 		else{
 		
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[5],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[5],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text)+10).ToString();	
 		
@@ -164,7 +164,7 @@ public class Ball : MonoBehaviour {
 			}
 			}else if(coll.gameObject.name == "Cristal_double"){
 			Destroy(coll.gameObject);	
-		GameObject Boom = (GameObject)Instantiate (Effect_explosion[8],coll.transform.position,Quaternion.identity);
+		GameObject Boom = Instantiate (Effect_explosion[8],coll.transform.position,Quaternion.identity);
 		Destroy(Boom , 4.0f);
 		SoundEffectsController.Play("double");
 				}

@@ -50,7 +50,7 @@ public class Control_arcanoid : MonoBehaviour
 
 						// The new ball spawns where the bonus was caught. It is tracked so later
 						// bonuses and losses include it.
-						Temp_ball = (GameObject)Instantiate (Ball_temp, new Vector2 (coll.transform.position.x, coll.transform.position.y), Quaternion.identity);
+						Temp_ball = Instantiate (Ball_temp, new Vector2 (coll.transform.position.x, coll.transform.position.y), Quaternion.identity);
 						Balls_Mass.Add (Temp_ball);
 
 						Destroy (coll.gameObject);

@@ -62,14 +62,14 @@ public class Controler_cristal : MonoBehaviour {
 					last_line++;
 					// Each new line starts at y 3.4 and becomes the last line, so its own
 					// Line_move asks for the next spawn.
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity) as GameObject;
+					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				} 
 				else 
 				{
 					last_line = 1;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity) as GameObject;
+					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				}
@@ -81,14 +81,14 @@ public class Controler_cristal : MonoBehaviour {
 				if (last_line == 0) 
 				{
 					last_line = arr.Length - 1;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity) as GameObject;
+					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				} 
 				else 
 				{
 					last_line--;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity) as GameObject;
+					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				}
@@ -125,7 +125,7 @@ public class Controler_cristal : MonoBehaviour {
 		{
 			foreach (Transform trr in tr) 
 			{
-				Destroy ((Instantiate (Effect [Random.Range (0, Effect.Length)], trr.transform.position, Quaternion.identity) as GameObject), 3);
+				Destroy (Instantiate (Effect [Random.Range (0, Effect.Length)], trr.transform.position, Quaternion.identity), 3);
 
 				Destroy (trr.gameObject);
 				SoundEffectsController.Play ("boom");
@@ -147,12 +147,12 @@ public class Controler_cristal : MonoBehaviour {
 	{
 		speedS = 0.15f;
 		SoundEffectsController.Play ("boom");
-		Destroy (Instantiate (Effect_best) as GameObject, 3);
+		Destroy (Instantiate (Effect_best), 3);
 		// The score resets at once, but balls and lines only appear one second later, from
 		// WaitAndPrint.
 		Game_Controller.TextS [0].text = "0";
 		SoundEffectsController.Play ("boom");
-		Destroy (Instantiate (Effect_last) as GameObject, 3);
+		Destroy (Instantiate (Effect_last), 3);
 		StartCoroutine(WaitAndPrint());
 		banner.hideBanner();
 	}

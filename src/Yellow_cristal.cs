@@ -50,7 +50,7 @@ public class Yellow_cristal : MonoBehaviour {
                 if (!Control_arcanoid.X2)
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[0], coll.transform.position, Quaternion.identity);
+                    GameObject effect = Instantiate(Effect_explosion[0], coll.transform.position, Quaternion.identity);
                     // Each effect object is destroyed 4 seconds after it spawns.
                     Destroy(effect, 4);
                     // Green gives 5 points, or 10 under X2, so a score of 120 becomes 125 or 130.
@@ -59,7 +59,7 @@ public class Yellow_cristal : MonoBehaviour {
 				else
 				{
 					Destroy(coll.gameObject);
-					GameObject effect = (GameObject)Instantiate(Effect_explosion[1], coll.transform.position, Quaternion.identity);
+					GameObject effect = Instantiate(Effect_explosion[1], coll.transform.position, Quaternion.identity);
 					Destroy(effect, 4);
 					Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 10).ToString();
 				}
@@ -72,7 +72,7 @@ public class Yellow_cristal : MonoBehaviour {
                 if (!Control_arcanoid.X2)
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[2], coll.transform.position, Quaternion.identity); // purple
+                    GameObject effect = Instantiate(Effect_explosion[2], coll.transform.position, Quaternion.identity); // purple
                     Destroy(effect, 4);
                     // Purple gives 10 points, or 20 under X2.
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 10).ToString();
@@ -80,7 +80,7 @@ public class Yellow_cristal : MonoBehaviour {
                 else
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[3], coll.transform.position, Quaternion.identity); // purple
+                    GameObject effect = Instantiate(Effect_explosion[3], coll.transform.position, Quaternion.identity); // purple
                     Destroy(effect, 4);
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 20).ToString();
                 }
@@ -95,14 +95,14 @@ public class Yellow_cristal : MonoBehaviour {
                 if (!Control_arcanoid.X2)
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[6], coll.transform.position, Quaternion.identity);// yellow
+                    GameObject effect = Instantiate(Effect_explosion[6], coll.transform.position, Quaternion.identity);// yellow
                     Destroy(effect, 4);
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 5).ToString();
                 }
                 else
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[7], coll.transform.position, Quaternion.identity);// yellow
+                    GameObject effect = Instantiate(Effect_explosion[7], coll.transform.position, Quaternion.identity);// yellow
                     Destroy(effect, 4);
 
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 10).ToString();
@@ -117,14 +117,14 @@ public class Yellow_cristal : MonoBehaviour {
                 if (!Control_arcanoid.X2)
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[4], coll.transform.position, Quaternion.identity);
+                    GameObject effect = Instantiate(Effect_explosion[4], coll.transform.position, Quaternion.identity);
                     Destroy(effect, 4);
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 5).ToString();
                 }
                 else
                 {
                     Destroy(coll.gameObject);
-                    GameObject effect = (GameObject)Instantiate(Effect_explosion[5], coll.transform.position, Quaternion.identity);
+                    GameObject effect = Instantiate(Effect_explosion[5], coll.transform.position, Quaternion.identity);
                     Destroy(effect, 4);
                     Game_Controller.TextS[0].text = (int.Parse(Game_Controller.TextS[0].text) + 10).ToString();
                 }
@@ -155,7 +155,7 @@ public class Yellow_cristal : MonoBehaviour {
           if (coll.gameObject.name == "Cristal_double") // double
             {
                 Destroy(coll.gameObject);
-                GameObject effect = (GameObject)Instantiate(Effect_explosion[8], coll.transform.position, Quaternion.identity);// double
+                GameObject effect = Instantiate(Effect_explosion[8], coll.transform.position, Quaternion.identity);// double
                 Destroy(effect, 4);
 
 

@@ -23,8 +23,8 @@ namespace UnityEngine {
 			return (T)Host.Copy (original, null);
 		}
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			return Host.Copy (original, position);
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
+			return (T)Host.Copy (original, position);
 		}
 
 		public static void Destroy (Object obj) {
