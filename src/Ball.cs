@@ -67,10 +67,8 @@ public class Ball : MonoBehaviour {
 	IEnumerator wait_check () {
 	yield return new WaitForSeconds(0.1f);
 	
-	GameObject[]Ball_S;	
-	Ball_S = GameObject.FindGameObjectsWithTag("Ball");
 	Control_arcanoid.Balls_Mass.Clear();
-			foreach(GameObject ball in Ball_S){
+			foreach(GameObject ball in GameObject.FindGameObjectsWithTag("Ball")){
 						Control_arcanoid.Balls_Mass.Add(ball);	
 													}
 	}

@@ -179,8 +179,7 @@ public class Controler_cristal : MonoBehaviour {
 
 		// Balls are collected by the "Ball" tag after Ball_start is created, so that prefab needs
 		// that tag.
-		GameObject[]obj_b = GameObject.FindGameObjectsWithTag ("Ball");
-		foreach (GameObject item in obj_b) 
+		foreach (GameObject item in GameObject.FindGameObjectsWithTag ("Ball")) 
 		{
 			Control_arcanoid.Balls_Mass.Add (item);
 		}
