@@ -26,7 +26,7 @@ public class Controler_cristal : MonoBehaviour {
 	public static float speedS;
 
 	public static int last_line;
-	public static GameObject[][] arr = new GameObject[5][]; 
+	public static GameObject[][] line_prefabs = new GameObject[5][]; 
 	public static float distance = -0.3f;
 	public static bool Status_Finish = true;
 	public static Transform This_GO;
@@ -37,11 +37,11 @@ public class Controler_cristal : MonoBehaviour {
 		speedS = speed;
 		// Each row keeps four prefab variants; the spawn code picks index 0 to 3, so every line
 		// array needs at least four entries.
-		arr [0] = new GameObject[]{line1 [0],line1 [1],line1 [2],line1 [3]};
-		arr [1] = new GameObject[]{line2 [0],line2 [1],line2 [2],line2 [3]};
-		arr [2] = new GameObject[]{line3 [0],line3 [1],line3 [2],line3 [3]};
-		arr [3] = new GameObject[]{line4 [0],line4 [1],line4 [2],line4 [3]};
-		arr [4] = new GameObject[]{line5 [0],line5 [1],line5 [2],line5 [3]};
+		line_prefabs [0] = new GameObject[]{line1 [0],line1 [1],line1 [2],line1 [3]};
+		line_prefabs [1] = new GameObject[]{line2 [0],line2 [1],line2 [2],line2 [3]};
+		line_prefabs [2] = new GameObject[]{line3 [0],line3 [1],line3 [2],line3 [3]};
+		line_prefabs [3] = new GameObject[]{line4 [0],line4 [1],line4 [2],line4 [3]};
+		line_prefabs [4] = new GameObject[]{line5 [0],line5 [1],line5 [2],line5 [3]};
 		banner = GameObject.Find("AdmobMIRETRAObject").GetComponent<AdmobMIRETRA>();
 	}
 
@@ -57,19 +57,19 @@ public class Controler_cristal : MonoBehaviour {
 			{
 				// Moving up wraps from the top row (index 4) back to row 1, not 0, so row 0 is
 				// only picked again by stepping down from row 1.
-				if (last_line < arr.Length - 1) 
+				if (last_line < line_prefabs.Length - 1) 
 				{
 					last_line++;
 					// Each new line starts at y 3.4 and becomes the last line, so its own
 					// Line_move asks for the next spawn.
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
+					GameObject obj = Instantiate (line_prefabs [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				} 
 				else 
 				{
 					last_line = 1;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
+					GameObject obj = Instantiate (line_prefabs [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				}
@@ -80,15 +80,15 @@ public class Controler_cristal : MonoBehaviour {
 				// one below the previous pick.
 				if (last_line == 0) 
 				{
-					last_line = arr.Length - 1;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
+					last_line = line_prefabs.Length - 1;
+					GameObject obj = Instantiate (line_prefabs [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				} 
 				else 
 				{
 					last_line--;
-					GameObject obj = Instantiate (arr [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
+					GameObject obj = Instantiate (line_prefabs [last_line] [Random.Range (0, 4)], new Vector2 (0, 3.4f), Quaternion.identity);
 					obj.transform.parent = This_GO;
 					obj.GetComponent<Line_move> ().last_line = true;
 				}
@@ -121,13 +121,13 @@ public class Controler_cristal : MonoBehaviour {
 		GameObject.Find ("Ui_top").GetComponent<Animator> ().Play ("Ui_top_end");
 		// Lines are children of this object and crystals are children of the lines, so the nested
 		// loop reaches every crystal still on screen.
-		foreach (Transform tr in gameObject.transform) 
+		foreach (Transform line in gameObject.transform) 
 		{
-			foreach (Transform trr in tr) 
+			foreach (Transform crystal in line) 
 			{
-				Destroy (Instantiate (Effect [Random.Range (0, Effect.Length)], trr.transform.position, Quaternion.identity), 3);
+				Destroy (Instantiate (Effect [Random.Range (0, Effect.Length)], crystal.transform.position, Quaternion.identity), 3);
 
-				Destroy (trr.gameObject);
+				Destroy (crystal.gameObject);
 				SoundEffectsController.Play ("boom");
 			}
 		}
@@ -149,15 +149,15 @@ public class Controler_cristal : MonoBehaviour {
 		SoundEffectsController.Play ("boom");
 		Destroy (Instantiate (Effect_best), 3);
 		// The score resets at once, but balls and lines only appear one second later, from
-		// WaitAndPrint.
+		// WaitAndStart.
 		Game_Controller.TextS [0].text = "0";
 		SoundEffectsController.Play ("boom");
 		Destroy (Instantiate (Effect_last), 3);
-		StartCoroutine(WaitAndPrint());
+		StartCoroutine(WaitAndStart());
 		banner.hideBanner();
 	}
 
-	IEnumerator WaitAndPrint() 
+	IEnumerator WaitAndStart() 
 	{
 		yield return new WaitForSeconds(1);
 		Instantiate (Ball_start);
@@ -166,12 +166,12 @@ public class Controler_cristal : MonoBehaviour {
 		Status_Finish = false;
 		// Rows spawn in order 0 to 4, so last_line ends at 4 and only the top row is flagged to
 		// trigger the next spawn.
-		for (int i = 0; i < arr.Length; i++) 
+		for (int i = 0; i < line_prefabs.Length; i++) 
 		{
-			GameObject obj = Instantiate (arr [i] [Random.Range (0, 4)]);
+			GameObject obj = Instantiate (line_prefabs [i] [Random.Range (0, 4)]);
 			obj.transform.parent = gameObject.transform;
 			last_line = i;
-			if (i == arr.Length - 1) 
+			if (i == line_prefabs.Length - 1) 
 			{
 				obj.GetComponent<Line_move> ().last_line = true;
 			}

@@ -17,20 +17,20 @@ public class Line_move : MonoBehaviour {
 			gameObject.transform.Translate(0, -Controler_cristal.speedS * Time.deltaTime, 0);
 		}
 
-		int a = 0;
-		foreach (Transform tr in transform) 
+		int crystal_count = 0;
+		foreach (Transform crystal in transform) 
 		{
-			a += 1;
+			crystal_count += 1;
 		}
 		// Counting children detects a cleared line; a cleared last line first spawns a replacement
 		// before it stops being last.
-		if (a == 0 && !last_line) 
+		if (crystal_count == 0 && !last_line) 
 		{
 			Destroy (gameObject);
 		}
 		if (last_line) 
 		{
-			if (a == 0) 
+			if (crystal_count == 0) 
 			{
 				Controler_cristal.Instant_next_line ();
 				last_line = false;

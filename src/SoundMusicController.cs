@@ -10,17 +10,17 @@ public class SoundMusicController: MonoBehaviour {
 	/// <summary>
 	/// Holds only clips whose name contains "music". It is loaded once and shared by all instances.
 	/// </summary>
-	public static  List<AudioClip> list_font_music = new List<AudioClip>();
+	public static  List<AudioClip> list_background_music = new List<AudioClip>();
 	
 	private void Awake()
 	{
-		if(list_font_music.Count==0)
+		if(list_background_music.Count==0)
 		{
 			AudioClip[] ac =  Resources.LoadAll<AudioClip>("Sounds/");
 			foreach(AudioClip _ac in ac)
 			{
 								if(_ac.name.Contains("music"))
-							list_font_music.Add(_ac);
+							list_background_music.Add(_ac);
 			}
 		}
 	}
@@ -42,7 +42,7 @@ public class SoundMusicController: MonoBehaviour {
 			{
 				// A new random track is picked whenever the last one ends. At least one music clip
 				// must exist, or indexing throws.
-				audioSource.clip = list_font_music[UnityEngine.Random.Range(0,list_font_music.Count)];
+				audioSource.clip = list_background_music[UnityEngine.Random.Range(0,list_background_music.Count)];
 
 				audioSource.Play();
 			}
